@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+
+public class Share : SimpleOffer
+{
+    #region public properties
+
+    /// <summary>
+    /// Always available, so the offer chooser never runs dry while a Share is in the list.
+    /// </summary>
+    public override bool IsAvailable
+    {
+        get
+        {
+            return true;
+        }
+    }
+
+    #endregion
+
+    #region public methods
+
+    public override void Init(Action onOfferClick)
+    { }
+
+    public void OnButtonClick()
+    {
+        Debug.LogWarning("Share intent here ");
+    }
+
+    #endregion
+}
