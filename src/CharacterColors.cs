@@ -1,0 +1,6 @@
+public enum CharacterColors
+{
+    BodyColor,
+    Wear1Color,
+    Wear2Color
+}

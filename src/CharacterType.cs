@@ -1,0 +1,9 @@
+public enum CharacterType
+{
+    Lion,
+    Tiger,
+    Panda,
+    Fox,
+    Koala,
+    Penguin
+}

@@ -1,0 +1,4 @@
+public interface IPrizeMachineSceneDirector
+{
+    void BackToStore();
+}

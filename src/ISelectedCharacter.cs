@@ -1,0 +1,6 @@
+public interface ISelectedCharacter
+{
+    CharacterType SelectedCharacterType { get; }
+
+    StoreCharacter SelectedCharacterVisual { get; }
+}

@@ -1,0 +1,6 @@
+public interface IStoreSceneDirector
+{
+    void OpenPrizeMachine();
+
+    void BackToMainScene();
+}

@@ -1,0 +1,4 @@
+public interface RefreshableScroll
+{
+    void Refresh();
+}

@@ -1,0 +1,10 @@
+public interface ScrollNavigation
+{
+    void Next();
+
+    void Previous();
+
+    bool IsLastCharacter();
+
+    bool IsFirstCharacter();
+}
