@@ -3,6 +3,8 @@ using UnityEngine;
 
 public class RateMe : SimpleOffer
 {
+    private Action onOfferClick;
+
     #region public properties
 
     /// <summary>
@@ -24,12 +26,14 @@ public class RateMe : SimpleOffer
     public override void Init(Action onOfferClick)
     {
         Debug.LogWarning("Rate me intent here");
+        this.onOfferClick = onOfferClick;
     }
 
     public void OnButtonClick()
     {
         Debug.LogWarning("AppStore/GooglePlay open here !");
         PlayerPrefsAdapter.WasRateMeClicked = true;
+        onOfferClick();
     }
 
     #endregion

@@ -3,6 +3,8 @@ using UnityEngine;
 
 public class Share : SimpleOffer
 {
+    private Action onOfferClick;
+
     #region public properties
 
     /// <summary>
@@ -21,11 +23,14 @@ public class Share : SimpleOffer
     #region public methods
 
     public override void Init(Action onOfferClick)
-    { }
+    {
+        this.onOfferClick = onOfferClick;
+    }
 
     public void OnButtonClick()
     {
         Debug.LogWarning("Share intent here ");
+        onOfferClick();
     }
 
     #endregion
