@@ -59,7 +59,7 @@ public static class Game
                 break;
         }
 
-        for (float time = 0.0f; time == 0.0f || time < seconds - FRAME_LENGTH / 2; time += FRAME_LENGTH)
+        for (int frame = Math.Max(1, (int)Math.Round(seconds / FRAME_LENGTH)); frame > 0; frame--)
         {
             PlayerLoop.RunFrame(FRAME_LENGTH);
         }
