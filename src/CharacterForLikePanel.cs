@@ -65,6 +65,7 @@ public class CharacterForLikePanel : MonoBehaviour
     /// </summary>
     private IEnumerator OpenFacebookPage()
     {
+        leftApp = false;
         Application.OpenURL("fb://page/000000000000000");
         yield return new WaitForSeconds(1.0f);
 
@@ -81,8 +82,8 @@ public class CharacterForLikePanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Any pause or resume sets leftApp. With the false argument the reward is given once a click
-    /// has happened; wasClicked is never cleared here.
+    /// Any pause or resume sets leftApp. With the false argument the reward is given once for each
+    /// click.
     /// </summary>
     private void OnApplicationPause(bool isReturning)
     {
@@ -92,6 +93,7 @@ public class CharacterForLikePanel : MonoBehaviour
         {
             if(wasClicked)
             {
+                wasClicked = false;
                 Reward();
             }
         }

@@ -96,7 +96,9 @@ public class StoreTests : GameTest
     public void LikeOpensThePageAndUnlocksTheMascotWhenTheAppComesBack()
     {
         Start();
-        Run("click Store", "key right", "key right", "key right", "key right", "key right", "wait 0.5", "click Like");
+        Run("click Store", "key right", "key right", "key right", "key right", "key right", "wait 0.5");
+        // A pause and resume before the click must not stop the web page from opening.
+        Run("pause", "resume", "click Like");
         Assert.Contains("Open URL: fb://", Output);
 
         Run("wait 1.1");
