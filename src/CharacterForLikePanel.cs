@@ -85,11 +85,11 @@ public class CharacterForLikePanel : MonoBehaviour
     /// Any pause or resume sets leftApp. With the false argument the reward is given once for each
     /// click.
     /// </summary>
-    private void OnApplicationPause(bool isReturning)
+    private void OnApplicationPause(bool isPaused)
     {
         leftApp = true;
 
-        if (!isReturning)
+        if (!isPaused)
         {
             if(wasClicked)
             {
