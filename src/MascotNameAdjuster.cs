@@ -17,9 +17,9 @@ public class MascotNameAdjuster : MonoBehaviour
     /// Does nothing when the character is unchanged unless forced. Names of locked characters are
     /// dimmed to 32% alpha.
     /// </summary>
-    public void Refresh(CharacterType character, bool forceSpawn = false)
+    public void Refresh(CharacterType character, bool forceRefresh = false)
     {
-        if(character != currentSelectedCharacter || forceSpawn)
+        if(character != currentSelectedCharacter || forceRefresh)
         {
             CharacterSkinInfo characterInfo = CharacterSkinsInfoDB.Instance.GetSkinInfo(character);
             mascotName.prop.textValue = characterInfo.InGameName;
