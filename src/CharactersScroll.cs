@@ -244,7 +244,6 @@ public class CharactersScroll : MonoBehaviour, ISelectedCharacter, RefreshableSc
         }
 
         StoreCharacter visualCharacter = AddCharacterAsNext(SelectedCharacterType);
-        SelectedCharacterType = SelectedCharacterType;
         SelectedCharacterVisual = visualCharacter;
         destinationCharacterType = SelectedCharacterType;
         destinationVisualCharacter = visualCharacter;
@@ -298,7 +297,7 @@ public class CharactersScroll : MonoBehaviour, ISelectedCharacter, RefreshableSc
 
     private StoreCharacter CreateNewCharacter(CharacterType character)
     {
-        StoreCharacter characterToAdd = (Instantiate(characterPrefab.gameObject, holder) as GameObject).GetComponent<StoreCharacter>();
+        StoreCharacter characterToAdd = Instantiate(characterPrefab.gameObject, holder).GetComponent<StoreCharacter>();
         characterToAdd.Init(character);
         characterToAdd.transform.localPosition = Vector3.zero;
         // Every instance sits at the same local depth of 60.
